@@ -64,6 +64,7 @@ public class StartScene : MonoBehaviour
 	
 	public void click_hint ()
 	{
+		Application.OpenURL("http://apphints.example/app.php?code=" + myDEFINE.str_app_key);
 	}
 	
 	public void click_profile ()

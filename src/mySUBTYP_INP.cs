@@ -114,9 +114,8 @@ public class mySUBTYP_INP : MonoBehaviour
 			cl_mysounds.sound_seikai();
 			Debug.Log("OK");
 			mydataesc.saveData_flg_on_idx(case_flg_idx);
-			// On success the flag is saved, tgtOBJ gets "do_action" and the popup closes;
-			// str_action is not used here.
-			tgtOBJ.SendMessage("do_action");
+			// On success the flag is saved, tgtOBJ gets str_action and the popup closes.
+			tgtOBJ.SendMessage(str_action);
 			show_EFF(false);
 			
 		}

@@ -52,6 +52,9 @@ public class myUI : MonoBehaviour {
 
 	public void do_next_st() {
 
+		objMAKU.SetActive(true);
+
+		Application.LoadLevel("StScene");
 	}
 
 	public void call_sounds_get() {
