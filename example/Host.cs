@@ -45,7 +45,8 @@ public static class Host
 				go.SendMessage(w[2], int.TryParse(w[3], out var i) ? i : bool.TryParse(w[3], out var b) ? b : w[3]);
 				break;
 			case "type" when go != null:
-				go.GetComponent<InputField>().text = string.Join(" ", w.Skip(2));
+				var rest = line.TrimStart().Split(' ', 3);
+				go.GetComponent<InputField>().text = rest.Length > 2 ? rest[2] : "";
 				break;
 			case "drag" when go != null && w.Length == 4:
 				Input.mousePosition = go.transform.position;

@@ -35,10 +35,11 @@ namespace UnityEngine
 		// Only prefabs got from Resources are instantiated: their builder makes a fresh copy in the scene.
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			var prefab = (GameObject)original;
+			var prefab = (GameObject)original ?? throw new ArgumentException("The Object you want to instantiate is null.");
+			GameObject go;
 			Engine.building++;
-			var go = prefab.prefab();
-			Engine.building--;
+			try { go = prefab.prefab(); }
+			finally { Engine.building--; }
 			go.name = prefab.name + "(Clone)";
 			go.transform.position = position;
 			Engine.Wake();
