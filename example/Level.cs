@@ -1,7 +1,6 @@
 // A small made-up level: each scene that the scripts load by name, built in code with just the
 // objects that the scripts find by name or bind through their public fields, and in Resources the
 // prefabs and the blank, named placeholders for art and sound that they load by name.
-using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
