@@ -20,16 +20,12 @@ namespace UnityEngine
 		public override bool Equals(object o) => o is Object x && this == x;
 		public override int GetHashCode() => base.GetHashCode();
 
-		public static void Destroy(Object obj)
-		{
-			if (obj is GameObject go) Engine.Destroy(go);
-			else if (obj is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
-		}
+		// The scripts destroy and keep whole objects only.
+		public static void Destroy(Object obj) => Engine.Destroy((GameObject)obj);
 
 		public static void DontDestroyOnLoad(Object obj)
 		{
-			var go = obj as GameObject ?? (obj as Component)?.gameObject;
-			if (!Dead(go)) go.kept = true;
+			if (!Dead(obj)) ((GameObject)obj).kept = true;
 		}
 
 		// Only prefabs got from Resources are instantiated: their builder makes a fresh copy in the scene.
