@@ -114,7 +114,7 @@ public class btnPOINT : MonoBehaviour {
 					mydataesc.saveData_flg_on_idx( case_flg_idx );
 
 			} else if ( case_flg_idx != 0 && case_flg_idx_tmp == 1 )  {
-					objMYSUB.GetComponent<mySUB>().do_eff_use_item( prev_item_idx, false );
+					objMYSUB.GetComponent<mySUB>().do_eff_use_item( ok_item_idx, false );
 
 					mydataesc.saveData_flg_off_idx( case_flg_idx );
 			} else {

@@ -78,8 +78,12 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void Item_use_refuses_a_wrong_or_used_item_and_typ_5_passes_only_the_held_one()
+	public void Item_use_refuses_a_wrong_or_used_item_takes_back_its_own_and_typ_5_passes_only_the_held_one()
 	{
+		Load("SubScene", (Sub, 1), (Flg(1), 1), (Flg(2), 1), (Item(1), 9), (Item(2), 9), (Now, 1));
+		Do("click point_lamp click_point");
+		Assert.Equal((0, 1, 9), (Key(Flg(1)), Key(Item(2)), Key(Item(1))));
+		Assert.True(Shown("lamp_off"));
 		Load("SubScene", (Sub, 1), (Item(1), 1), (Item(2), 9), (Now, 1));
 		Do("click point_lamp click_point");
 		Assert.Equal((0, 1), (Key(Flg(1)), Key(Item(1))));
