@@ -38,6 +38,10 @@ public static class Host
 		var go = w.Length > 1 ? GameObject.Find(w[1]) : null;
 		switch (w[0])
 		{
+			case "click" when go != null && w.Length == 2:
+				// Find gives active objects only; a disabled Button takes no tap.
+				if (go.GetComponent<Button>() is { enabled: true } button) button.onClick.Invoke();
+				break;
 			case "click" when go != null && w.Length == 3:
 				go.SendMessage(w[2]);
 				break;
@@ -64,7 +68,7 @@ public static class Host
 				break;
 			default:
 				Console.WriteLine(go == null && w.Length > 1 && w[0] != "wait" ? $"no active object {w[1]}" :
-					"commands: click OBJECT METHOD [ARG] | type OBJECT TEXT | drag OBJECT X Y | wait SECONDS | look");
+					"commands: click OBJECT [METHOD [ARG]] | type OBJECT TEXT | drag OBJECT X Y | wait SECONDS | look");
 				return;
 		}
 		Engine.Frame();

@@ -54,6 +54,8 @@ public static class Level
 			st.obj_myUIBASE = Bar();
 			st.btnL = Img("btnL").gameObject.AddComponent<Button>();
 			st.btnR = Img("btnR").gameObject.AddComponent<Button>();
+			st.btnL.onClick.AddListener(() => st.click_move_page(-1));
+			st.btnR.onClick.AddListener(() => st.click_move_page(1));
 			st.obj_pos_LR = Obj("posLR");
 			st.obj_st = Obj("room");
 			Point("point_desk", st.obj_st, 0).next_sub_idx = 1;
@@ -185,15 +187,18 @@ public static class Level
 		return v;
 	}
 
-	// View 3: the slot puzzle opens the drawer; the text-choice lock leads to view 4.
+	// View 3: the slot puzzle opens the drawer, its own lamp taking the do_action_ng that it sends itself;
+	// the text-choice lock leads to view 4.
 	static GameObject Safe()
 	{
 		var v = Obj("view_safe");
 		var s = Obj("slot", v).AddComponent<effSLOT>();
 		s.obj_img_slot_obj_s = new[] { Img("slot_img1", s.gameObject, "slot_0"), Img("slot_img2", s.gameObject, "slot_0"), Img("slot_img3", s.gameObject, "slot_0") };
-		(s.sprite_obj_s, s.answer_idx_s, s.case_flg_idx, s.tgt_ok_obj) = (Art("slot_", 4), new[] { 1, 2, 3 }, 4, s.gameObject);
-		var drawer = s.gameObject.AddComponent<effONOFF>();
+		var lit = s.gameObject.AddComponent<effONOFF>();
+		(lit.obj_pos_on, lit.obj_pos_off) = (Obj("slot_lit", s.gameObject), Obj("slot_dim", s.gameObject));
+		var drawer = Obj("drawer", v).AddComponent<effONOFF>();
 		(drawer.case_flg_idx, drawer.obj_pos_on, drawer.obj_pos_off) = (4, Obj("drawer_open", v), Obj("drawer_closed", v));
+		(s.sprite_obj_s, s.answer_idx_s, s.case_flg_idx, s.tgt_ok_obj) = (Art("slot_", 4), new[] { 1, 2, 3 }, 4, drawer.gameObject);
 		var lk = Obj("lock", v).AddComponent<mySUBTYP_INP>();
 		lk.objEFF = Obj("lock_eff", v);
 		lk.txt_s = new[] { Txt("lock_txt1", lk.objEFF, "A"), Txt("lock_txt2", lk.objEFF, "A"), Txt("lock_txt3", lk.objEFF, "A") };

@@ -190,6 +190,19 @@ namespace UnityEngine.SceneManagement
 	}
 }
 
+namespace UnityEngine.Events
+{
+	/// <summary>A button's tap: the listeners added, called in order.</summary>
+	public sealed class UnityEvent
+	{
+		Action calls = () => { };
+
+		public void AddListener(Action call) => calls += call;
+
+		public void Invoke() => calls();
+	}
+}
+
 namespace UnityEngine.UI
 {
 	public sealed class Image : Behaviour
@@ -198,7 +211,10 @@ namespace UnityEngine.UI
 		public Color color = new Color(1f, 1f, 1f, 1f);
 	}
 
-	public sealed class Button : Behaviour { }
+	public sealed class Button : Behaviour
+	{
+		public Events.UnityEvent onClick = new Events.UnityEvent();
+	}
 
 	public sealed class Text : Behaviour
 	{

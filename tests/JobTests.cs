@@ -48,16 +48,19 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job04_room_pans_by_pages_and_keeps_its_angle()
+	public void Job04_room_pans_by_pages_stops_at_its_ends_and_keeps_its_angle()
 	{
 		Load("StScene");
-		Do("click myST click_move_page 1", "wait 0.8");
-		Assert.Equal(-640f, Get("room").transform.localPosition.x);
-		Assert.False(Get("btnR").GetComponent<Button>().enabled);
-		Assert.Equal(0.5f, Get("btnR").GetComponent<Image>().color.a);
+		for (int i = 0; i < 2; i++)
+		{
+			Do("click btnR", "wait 0.8");
+			Assert.Equal((-640f, 1), (Get("room").transform.localPosition.x, Key(Angle)));
+			Assert.False(Get("btnR").GetComponent<Button>().enabled);
+			Assert.Equal(0.5f, Get("btnR").GetComponent<Image>().color.a);
+		}
 		Engine.Load("StScene");
 		Assert.Equal(-640f, Get("room").transform.localPosition.x);
-		Do("click myST click_move_page -1", "click myST click_move_page -1", "wait 0.8");
+		Do("click btnL", "click btnL", "wait 0.8");
 		Assert.Equal(640f, Get("room").transform.localPosition.x);
 		Assert.False(Get("btnL").GetComponent<Button>().enabled);
 		Assert.True(Get("btnR").GetComponent<Button>().enabled);
@@ -181,6 +184,7 @@ public class JobTests
 		Assert.Equal(new[] { "slot_1", "slot_2", "slot_3" }, new[] { 1, 2, 3 }.Select(i => Sprite("slot_img" + i)));
 		Do("click slot click_ok");
 		Assert.Contains("sound: se_seikai", Log);
+		Assert.Equal(1, Key(Flg(4)));
 		Assert.True(Shown("drawer_closed"));
 		Do("wait 0.5");
 		Assert.True(Shown("drawer_open"));
