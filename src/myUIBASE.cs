@@ -102,11 +102,11 @@ public class myUIBASE : MonoBehaviour {
 	// 変更処理
 	public void chg_now_item_img( int tgt_idx ) {
 
-		// An item never obtained (state 0) can't be selected. The saved index stays as it was, but
-		// the use marker is still refreshed.
+		// An item never obtained (state 0), or index 0, which is no item, can't be selected. The
+		// saved index stays as it was, but the use marker is still refreshed.
 		int    item_get_num = mydataesc.retData_item_get( tgt_idx );
 
-		if ( item_get_num == 0 ) {
+		if ( tgt_idx == 0 || item_get_num == 0 ) {
 			// 選択不可
 		} else {
 
@@ -152,6 +152,7 @@ public class myUIBASE : MonoBehaviour {
 
 	// 開く
 	public void click_select_item() {
+		CancelInvoke("hide_maku");  // a close just before must not hide the curtain of the reopened panel
 		this.show_maku();
 		chg_item_thumb();  // サムネイル更新
 

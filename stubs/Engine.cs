@@ -22,7 +22,7 @@ namespace UnityEngine
 		internal static readonly List<Component> components = new();
 		internal static int building;
 		static readonly Dictionary<string, Action> scenes = new();
-		static readonly List<(double at, Object owner, Action act)> timers = new();
+		static readonly List<(double at, Object owner, Action act, string name)> timers = new();
 		static readonly List<(MonoBehaviour owner, IEnumerator routine)> routines = new();
 		static readonly HashSet<(Collider, Collider)> touching = new();
 		static string nextScene;
@@ -77,7 +77,9 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Schedule(Object owner, float seconds, Action act) => timers.Add((time + seconds, owner, act));
+		internal static void Schedule(Object owner, float seconds, Action act, string name = null) => timers.Add((time + seconds, owner, act, name));
+
+		internal static void Cancel(Object owner, string name) => timers.RemoveAll(t => t.owner == owner && t.name == name);
 
 		internal static void Run(MonoBehaviour owner, IEnumerator routine)
 		{

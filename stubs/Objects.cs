@@ -125,7 +125,9 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public void Invoke(string methodName, float time) => Engine.Schedule(this, time, () => Engine.Call(this, methodName, false, null));
+		public void Invoke(string methodName, float time) => Engine.Schedule(this, time, () => Engine.Call(this, methodName, false, null), methodName);
+
+		public void CancelInvoke(string methodName) => Engine.Cancel(this, methodName);
 
 		public void StartCoroutine(IEnumerator routine) => Engine.Run(this, routine);
 

@@ -120,6 +120,9 @@ public class JobTests
 		Do("click myUIBASE click_select_item_ok", "wait 1.5");
 		Assert.False(Shown("maku_select"));
 		Assert.Equal(1500f, Get("eff_select").transform.localPosition.y);
+		// Reopened within the second that the close waits, the panel keeps its curtain.
+		Do("click myUIBASE click_select_item", "click myUIBASE click_select_item_ok", "wait 0.5", "click myUIBASE click_select_item", "wait 1.5");
+		Assert.True(Shown("maku_select"));
 		Do("click myUIBASE click_show_help true");
 		Assert.True(Shown("effHELP"));
 		Do("click myUIBASE click_show_help false");
@@ -334,6 +337,11 @@ public class JobTests
 		Do("click DebugScene click_game_scene 1");
 		Assert.Equal("GameScene", Scene);
 		Assert.True(Shown("game_obj_1(Clone)"));
+		// Key 100, written above, is item 0's: with no item selected, a view still loads its item bar.
+		Load("DebugScene");
+		Do("click DebugScene clickOpen100", "click DebugScene click_game_scene 1", "click myGAMESCENE click_back");
+		Assert.Equal("SubScene", Scene);
+		Assert.DoesNotContain(Log, l => l.StartsWith("error:"));
 	}
 
 	[Fact]
