@@ -56,9 +56,9 @@ public class effSLOT : MonoBehaviour
 		
 		// answer_idx_s must be at least as long as the slot array; the first mismatch fails the
 		// check.
-		foreach (int tgt_answer_idx in now_slot_idx_s)
+		foreach (int now_idx in now_slot_idx_s)
 		{
-			if (answer_idx_s[answer_idx] == tgt_answer_idx)
+			if (answer_idx_s[answer_idx] == now_idx)
 			{
 				answer_idx ++;
 			}

@@ -18,15 +18,15 @@ public class myGameScene : MonoBehaviour
 		now_sub_idx = mydataesc.retData_now_sub_idx();
 		
 		string game_obj_prefab_name = "game_obj_" + now_sub_idx.ToString();
-		string game_bg_prefab_name = "game_bg_" + now_sub_idx.ToString();
+		string game_bg_sprite_name = "game_bg_" + now_sub_idx.ToString();
 		string game_ui_prefab_name = "game_ui_" + now_sub_idx.ToString();
 		
 		Debug.Log(game_obj_prefab_name);
 		myresources.set_obj(game_obj_prefab_name, pos_game_obj);
 		myresources.set_obj(game_ui_prefab_name, pos_game_ui);
 		
-		Sprite prefab = Resources.Load<Sprite>(game_bg_prefab_name);
-		eff_bg.GetComponent<SpriteRenderer>().sprite = prefab;
+		Sprite bg_sprite = Resources.Load<Sprite>(game_bg_sprite_name);
+		eff_bg.GetComponent<SpriteRenderer>().sprite = bg_sprite;
 		
 		// The error overlay starts hidden; my_game_scene_data.Start may turn it on through
 		// do_show_err.
@@ -45,8 +45,8 @@ public class myGameScene : MonoBehaviour
 	
 	public void click_back ()
 	{
-		my_game_scene_data x = GameObject.Find("my_game_scene_data").GetComponent<my_game_scene_data>();
-		x.do_sub_scene ();
+		my_game_scene_data cl_scene_data = GameObject.Find("my_game_scene_data").GetComponent<my_game_scene_data>();
+		cl_scene_data.do_sub_scene ();
 	}
 	
 	public void click_reset ()

@@ -20,15 +20,15 @@ public class my_btn_drag5_ok : MonoBehaviour
 	
 	public void click_open ()
 	{
-		chk_drag_answer x = GameObject.Find("chk_answer").GetComponent<chk_drag_answer>();
-		my_game_scene_data y = GameObject.Find("my_game_scene_data").GetComponent<my_game_scene_data>();
+		chk_drag_answer cl_chk_answer = GameObject.Find("chk_answer").GetComponent<chk_drag_answer>();
+		my_game_scene_data cl_scene_data = GameObject.Find("my_game_scene_data").GetComponent<my_game_scene_data>();
 		
-		if (x.chk_clear())
+		if (cl_chk_answer.chk_clear())
 		{
 			Debug.Log("ok");
 			// On success the flag is saved and the scene returns to SubScene; on failure nothing
 			// changes.
-			y.do_ok_sub_scene();
+			cl_scene_data.do_ok_sub_scene();
 		}
 		else
 		{

@@ -40,12 +40,12 @@ public class myresources : MonoBehaviour {
 
 		// It is made at the origin, then parented and reset so it sits at the parent's local
 		// origin at scale 1.
-		GameObject goL = Instantiate(prefab, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;  // pos
-		goL.transform.parent = obj_p.transform;  // folder
-		goL.transform.localPosition = new Vector3(0f, 0f, 0f); // pos 直す
-		goL.transform.localScale    = new Vector3(1f, 1f, 1f);
+		GameObject new_obj = Instantiate(prefab, new Vector3(0, 0, 0), Quaternion.identity) as GameObject;  // pos
+		new_obj.transform.parent = obj_p.transform;  // folder
+		new_obj.transform.localPosition = new Vector3(0f, 0f, 0f); // pos 直す
+		new_obj.transform.localScale    = new Vector3(1f, 1f, 1f);
 
-		return goL;
+		return new_obj;
 
 	}
 

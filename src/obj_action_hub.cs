@@ -22,9 +22,9 @@ public class obj_action_hub : MonoBehaviour
 	
 	public void do_action()
 	{
-		foreach (GameObject value in tgt_obj_s)
+		foreach (GameObject tmp_obj in tgt_obj_s)
 		{
-			value.SendMessage(str_do_action_name);
+			tmp_obj.SendMessage(str_do_action_name);
 		}
 	}
 }
