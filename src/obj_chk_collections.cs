@@ -34,8 +34,7 @@ public class obj_chk_collections : MonoBehaviour
 		int idx = 0;
 		foreach (int tgt_answer in answer_s)
 		{
-			int idxplus = idx + 1;
-			int tgt_collection = mydataesc.retData_collction(idxplus);
+			int tgt_collection = mydataesc.retData_collction(idx + 1);
 			idx++;
 			
 			if (tgt_collection == tgt_answer)

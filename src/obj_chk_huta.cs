@@ -24,7 +24,6 @@ public class obj_chk_huta : MonoBehaviour
 		int collection3 = mydataesc.retData_collction(3);
 		int collection4 = mydataesc.retData_collction(4);
 		
-		bool res_flg = false;
 		if (collection1 == 7 &&
 			   collection2 == 6 &&
 			   collection3 == 0 &&
