@@ -19,13 +19,13 @@ public class my_game_scene_data : MonoBehaviour
 	void Start()
 	{
 		int now_item = mydataesc.retData_now_item_idx();
-		int is_item_get = mydataesc.retData_item_get(now_item);
+		int now_item_get = mydataesc.retData_item_get(now_item);
 		
 		cl_mysounds = GameObject.Find("mysounds").GetComponent<mysounds>();
 		
 		// An ok_item_idx of 0 means no item is required; otherwise the selected item must match it
 		// and be in the got state (1), not used.
-		if (ok_item_idx == 0 || (now_item != 0 && now_item == ok_item_idx && is_item_get == 1))
+		if (ok_item_idx == 0 || (now_item != 0 && now_item == ok_item_idx && now_item_get == 1))
 		{
 			obj_err_hide.SetActive(true);
 		}
